@@ -1,0 +1,6 @@
+namespace AppAllEnglishWords
+{
+    public partial class App
+    {
+    }
+}
