@@ -186,6 +186,14 @@ namespace AppAllEnglishWords
         public static string ERROR_GUI_SPEAK_TRIAL_MODE_TEXT =
             "The Speak functionality works with words from the textbox underneath the Speak button. The application is not registered meaning you can't select those words!";
 
+        public static int ERROR_GUI_THE_LICENSE_KEY_WAS_NOT_ACCEPTED = 0x12;
+
+        public static string ERROR_GUI_THE_LICENSE_KEY_WAS_NOT_ACCEPTED_DETAILS =
+            "The license server did not accept this license key! The application stays unregistered.";
+
+        public static string ERROR_GUI_THE_LICENSE_KEY_WAS_NOT_ACCEPTED_TEXT =
+            "The license key was not accepted!";
+
         #endregion
 
     } 
