@@ -296,14 +296,14 @@ namespace AppAllEnglishWords.UserControls
         {
             // Starts in the custom predefined lists directory, the same folder Load opens by
             // default.
-            this.SelectFileAndSaveContentToFile(AppLocalCurrentContext.GetInstance().MyCustomPredefinedListsDirectory, this.textBox1.Text);
+            SelectFileAndSaveContentToFile(AppLocalCurrentContext.GetInstance().MyCustomPredefinedListsDirectory, this.textBox1.Text);
         }
 
         /// <summary>
         /// Shows a save dialog and writes contentToWrite only when the user confirms; cancelling
         /// writes nothing. An empty filePath leaves the dialog's default folder.
         /// </summary>
-        public void SelectFileAndSaveContentToFile(String filePath, String contentToWrite)
+        public static void SelectFileAndSaveContentToFile(String filePath, String contentToWrite)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             if (!filePath.Equals(String.Empty))
@@ -324,7 +324,7 @@ namespace AppAllEnglishWords.UserControls
 
         private void btnSaveResultAsPredefinedList_Click(object sender, RoutedEventArgs e)
         {
-            this.SelectFileAndSaveContentToFile(AppLocalCurrentContext.GetInstance().MyCustomPredefinedListsDirectory, this.textBox2.Text);
+            SelectFileAndSaveContentToFile(AppLocalCurrentContext.GetInstance().MyCustomPredefinedListsDirectory, this.textBox2.Text);
         }
 
         private void btnClearTextSource_Click(object sender, RoutedEventArgs e)
@@ -342,12 +342,12 @@ namespace AppAllEnglishWords.UserControls
         private void btnSaveSource_Click(object sender, RoutedEventArgs e)
         {
             // A plain save starts in the dialog's default folder instead of the lists directory.
-            this.SelectFileAndSaveContentToFile(String.Empty, this.textBox1.Text);
+            SelectFileAndSaveContentToFile(String.Empty, this.textBox1.Text);
         }
 
         private void btnSaveResult_Click(object sender, RoutedEventArgs e)
         {
-            this.SelectFileAndSaveContentToFile(String.Empty, this.textBox2.Text);
+            SelectFileAndSaveContentToFile(String.Empty, this.textBox2.Text);
         }
 
         /// <summary>
