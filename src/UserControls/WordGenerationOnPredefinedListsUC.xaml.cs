@@ -186,11 +186,11 @@ namespace AppAllEnglishWords.UserControls
             {
                 // Every "#RANDOM#" of the template gets its own random word.
                 StringBuilder sBuilder = new StringBuilder(initialSequence);
-                int position = initialSequence.IndexOf("#RANDOM#");
+                int position = initialSequence.ToUpper().IndexOf("#RANDOM#");
                 while (position >= 0)
                 {
-                    sBuilder.Replace("#RANDOM#", GetRandomWordFromMemory(), position, 8);
-                    position = sBuilder.ToString().IndexOf("#RANDOM#");
+                    sBuilder.Remove(position, 8).Insert(position, GetRandomWordFromMemory());
+                    position = sBuilder.ToString().ToUpper().IndexOf("#RANDOM#");
                 }
                 return sBuilder.ToString();
             });

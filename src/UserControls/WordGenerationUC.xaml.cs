@@ -405,7 +405,8 @@ namespace AppAllEnglishWords.UserControls
 
             String initialSequence = this.cmbSequence.Text;
             String sequence = this.cmbSequence.Text;
-            // Uppercasing before the test makes this check case-insensitive.
+            // Uppercasing before the test makes this check case-insensitive; the loop below finds the
+            // placeholder the same way.
             if (sequence.Equals(String.Empty) || !(sequence.ToUpper().Contains("#RANDOM#")))
             {
                 error = new AppError(AppLocalDefinitions.ERROR_GUI_THE_MODEL_SHOULD_CONTAIN_AT_LEAST_ONE_RANDOM,
@@ -445,12 +446,12 @@ namespace AppAllEnglishWords.UserControls
                         int position = 0;
                         while (position >= 0)
                         {
-                            position = sequence.IndexOf("#RANDOM#");
+                            position = sequence.ToUpper().IndexOf("#RANDOM#");
                             if (position < 0)
                             {
                                 break;
                             }
-                            sBuilder = sBuilder.Replace("#RANDOM#", this.GetRandomWordFromText(wordCount), position, 8);
+                            sBuilder = sBuilder.Remove(position, 8).Insert(position, this.GetRandomWordFromText(wordCount));
                             sequence = sBuilder.ToString();
                         }
                         // Uses the same substring-based duplicate test and newest-first insertion
