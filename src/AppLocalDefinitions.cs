@@ -103,7 +103,7 @@ namespace AppAllEnglishWords
             "Could not generate phrases!";
 
 
-        public static int ERROR_GUI_PLEASE_LOAD_THE_WORDS_FROM_A_PREDEFINED_LIST = 0x0A;
+        public static int ERROR_GUI_PLEASE_LOAD_THE_WORDS_FROM_A_PREDEFINED_LIST = 0x13;
 
         public static string ERROR_GUI_PLEASE_LOAD_THE_WORDS_FROM_A_PREDEFINED_LIST_DETAILS =
             "Please load the words from a predefined list! Please ensure your list has words in it!";

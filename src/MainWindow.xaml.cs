@@ -148,7 +148,7 @@ namespace AppAllEnglishWords
 
                 Canvas.SetLeft(this.btnBrowse, this.canvasAddress.Width - this.btnBrowse.ActualWidth-5);
 
-                this.cmbFilePath.Width = this.canvasAddress.Width - this.btnBrowse.ActualWidth - this.lblAddress.ActualHeight-30;
+                this.cmbFilePath.Width = this.canvasAddress.Width - this.btnBrowse.ActualWidth - this.lblAddress.ActualWidth-30;
             }
             catch
             {

@@ -36,7 +36,8 @@ namespace AppObjectsAndFunctions
         }
 
         /// <summary>
-        /// The lines of the UTF-8 file; an empty list when it can't be read.
+        /// The lines of the UTF-8 file; an empty list when there is no such file. A file that can't be read throws,
+        /// so that the caller reports it.
         /// </summary>
         public List<string> ReadTextFileAsStringList(string filePath)
         {
@@ -44,14 +45,19 @@ namespace AppObjectsAndFunctions
             {
                 return File.ReadAllLines(filePath, Encoding.UTF8).ToList();
             }
-            catch
+            catch (FileNotFoundException)
+            {
+                return new List<string>();
+            }
+            catch (DirectoryNotFoundException)
             {
                 return new List<string>();
             }
         }
 
         /// <summary>
-        /// The text of the UTF-8 file; null when it can't be read.
+        /// The text of the UTF-8 file; null when there is no such file. A file that can't be read throws, so that the
+        /// caller reports it.
         /// </summary>
         public string ReadTextFile(string filePath)
         {
@@ -59,7 +65,11 @@ namespace AppObjectsAndFunctions
             {
                 return File.ReadAllText(filePath, Encoding.UTF8);
             }
-            catch
+            catch (FileNotFoundException)
+            {
+                return null;
+            }
+            catch (DirectoryNotFoundException)
             {
                 return null;
             }

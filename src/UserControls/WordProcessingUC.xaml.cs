@@ -29,6 +29,7 @@ namespace AppAllEnglishWords.UserControls
         private Boolean searchFieldGotFocusedTheFirstTime;
         private AppFileOperations fileOps;
         private AppError error;
+        private SpeechSynthesizer speechSynthesizer;
 
         #endregion
 
@@ -132,9 +133,12 @@ namespace AppAllEnglishWords.UserControls
                     return;
                 }
 
-                SpeechSynthesizer speechSynthesizer = new SpeechSynthesizer();
-                speechSynthesizer.Volume = 100;
-                speechSynthesizer.Rate = -2;
+                if (speechSynthesizer == null)
+                {
+                    speechSynthesizer = new SpeechSynthesizer();
+                    speechSynthesizer.Volume = 100;
+                    speechSynthesizer.Rate = -2;
+                }
 
                 speechSynthesizer.SpeakAsync(GeneratorListTextbox.SelectedText);
             }
@@ -294,7 +298,7 @@ namespace AppAllEnglishWords.UserControls
                                     }
                                     else if (sSearchCondition.Equals("WORD CONTAINS"))
                                     {
-                                        if (!word.Contains(searchFor))
+                                        if (word.IndexOf(searchFor, StringComparison.CurrentCultureIgnoreCase) < 0)
                                         {
                                             addIt = false;
                                         }
@@ -419,7 +423,7 @@ namespace AppAllEnglishWords.UserControls
 
                                             fixedWord2 = txtFixed2.Substring(0, lastSpaceIndex2);
 
-                                            if (!word.Contains(fixedWord2))
+                                            if (word.IndexOf(fixedWord2, StringComparison.CurrentCultureIgnoreCase) < 0)
                                             {
                                                 addIt = false;
                                             }
@@ -506,7 +510,7 @@ namespace AppAllEnglishWords.UserControls
             //Validations to make sure it does not already exist
             if (this.cmbBoxSearchConditions.SelectedValue != null)
             {
-                if (!this.txtBoxSearchConditions.Text.Contains(this.cmbBoxSearchConditions.SelectedValue.ToString()))
+                if (!this.txtBoxSearchConditions.Text.Replace("\r", "").Split('\n').Contains(this.cmbBoxSearchConditions.SelectedValue.ToString()))
                 {
                     if (this.cmbBoxSearchConditions.SelectedValue.ToString().ToUpper().StartsWith("WORD LENGTH SMALLER OR EQUAL TO "))
                     {
@@ -640,9 +644,14 @@ namespace AppAllEnglishWords.UserControls
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                error = new AppError(AppLocalDefinitions.ERROR_GUI_COULD_NOT_LOAD_THE_CONTENTS_OF_THE_SELECTED_FILE,
+                                       AppLocalDefinitions.ERROR_GUI_COULD_NOT_LOAD_THE_CONTENTS_OF_THE_SELECTED_FILE_DETAILS,
+                                       ex.Message + AppDefs.NEWLINE + ex.StackTrace,
+                                       AppLocalDefinitions.ERROR_GUI_COULD_NOT_LOAD_THE_CONTENTS_OF_THE_SELECTED_FILE_TEXT);
 
+                error.HandleError(true, false);
             }
 
             this.GeneratorListTextbox.Text = strFile.ToString();
@@ -727,6 +736,11 @@ namespace AppAllEnglishWords.UserControls
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             this.parentForm.CloseThisTab(this.hostedInThisTabItem);
+
+            if (speechSynthesizer != null)
+            {
+                speechSynthesizer.Dispose();
+            }
 
             try
             {
