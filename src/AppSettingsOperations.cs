@@ -13,16 +13,14 @@ namespace AppAllEnglishWords
 
         public void SaveApplicationSettings()
         {
-            String fullPairs = String.Empty;
-            fullPairs = "CUSTOM_LIST_ABOVE=" + AppLocalCurrentContext.GetInstance().CustomPredefinedListAboveOrBelow + AppDefs.NEWLINE;
+            String fullPairs = AppDefs.APPLICATION_SETTINGS_CUSTOM_PREDEFINED_WORD_LISTS_SHOW_ABOVE_OR_BELOW + AppDefs.FILES_APPLICATION_SETTINGS_FILE_SEPARATOR + AppLocalCurrentContext.GetInstance().CustomPredefinedListAboveOrBelow + AppDefs.NEWLINE;
 
             string folder = AppPrimaryCurrentContext.GetInstance().WorkingFolder;
-            string settingsFile = AppDefs.FILES_APPLICATION_SETTINGS_FILE;
-            string settingsFilePath = System.IO.Path.Combine(folder, settingsFile);
+            string settingsFilePath = System.IO.Path.Combine(folder, AppDefs.FILES_APPLICATION_SETTINGS_FILE);
 
 
             AppFileOperations fileOp = new AppFileOperations();
-            bool res = fileOp.CreateTextFile(settingsFilePath, fullPairs);
+            fileOp.CreateTextFile(settingsFilePath, fullPairs);
         }
 
         #endregion SaveApplicationSettings

@@ -71,8 +71,7 @@ namespace AppAllEnglishWords
                     }
                 }
 
-                string settingsFile = AppDefs.FILES_APPLICATION_SETTINGS_FILE;
-                string settingsFilePath = System.IO.Path.Combine(folder, settingsFile);
+                string settingsFilePath = System.IO.Path.Combine(folder, AppDefs.FILES_APPLICATION_SETTINGS_FILE);
 
 
                 if (System.IO.File.Exists(settingsFilePath))
