@@ -25,9 +25,9 @@ namespace AppAllEnglishWords
 
         public AppLocalCurrentContext()
         {
-            string cleanedAffiliateID = "PredefinedCustomLists";
+            string customListsFolderName = "PredefinedCustomLists";
 
-            this.myCustomPredefinedListsDirectory = Path.Combine(AppPrimaryCurrentContext.GetInstance().WorkingFolder, cleanedAffiliateID);
+            this.myCustomPredefinedListsDirectory = Path.Combine(AppPrimaryCurrentContext.GetInstance().WorkingFolder, customListsFolderName);
             this.fileOps = new AppFileOperations();
             this.customPredefinedListAboveOrBelow = false; //LET's SET UP SOME VALID VALUE.
         }

@@ -20,9 +20,7 @@ namespace AppAllEnglishWords
     /// </summary>
     public partial class MainWindow : Window
     {
-        #region Private Members ( 2 )
-
-        private object love;
+        #region Private Members ( 1 )
 
         private AppError error;
 
@@ -87,9 +85,9 @@ namespace AppAllEnglishWords
                         {
                             try
                             {
-                                object valuesForUseString = settings[AppDefs.APPLICATION_SETTINGS_CUSTOM_PREDEFINED_WORD_LISTS_SHOW_ABOVE_OR_BELOW];
+                                object customListAboveValue = settings[AppDefs.APPLICATION_SETTINGS_CUSTOM_PREDEFINED_WORD_LISTS_SHOW_ABOVE_OR_BELOW];
 
-                                if (valuesForUseString.ToString().ToUpper().Equals("TRUE"))
+                                if (customListAboveValue.ToString().ToUpper().Equals("TRUE"))
                                 {
                                     AppLocalCurrentContext.GetInstance().CustomPredefinedListAboveOrBelow = true;
                                 }
