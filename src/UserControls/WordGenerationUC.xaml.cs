@@ -139,7 +139,7 @@ namespace AppAllEnglishWords.UserControls
         }
 
         /// <summary>
-        /// Generates phrases.
+        /// Generates N-tuples.
         /// </summary>
         private void btnGenerateRandomWords_Click(object sender, RoutedEventArgs e)
         {
@@ -149,7 +149,7 @@ namespace AppAllEnglishWords.UserControls
             Int32 howMany = 1;
             try
             {
-                howMany = Int32.Parse(this.cmbHowManyNTuplesToGenerate.Text.ToString());
+                howMany = Int32.Parse(this.cmbHowManyNTuplesToGenerate.Text);
             }
             catch 
             {
@@ -268,9 +268,7 @@ namespace AppAllEnglishWords.UserControls
         /// </summary>
         private void GetLinesCollectionFromTextBox(TextBox textBox)
         {
-            int LineCount = textBox.LineCount;
-
-            for (int i = 0; i < LineCount; i++)
+            for (int i = 0; i < textBox.LineCount; i++)
             {
                 words.Add(textBox.GetLineText(i));
             }
@@ -362,7 +360,7 @@ namespace AppAllEnglishWords.UserControls
             Int32 howMany = 1;
             try
             {
-                howMany = Int32.Parse(this.cmbHowManyNTuplesToGenerate.Text.ToString());
+                howMany = Int32.Parse(this.cmbHowManyNTuplesToGenerate.Text);
             }
             catch
             {
@@ -387,10 +385,6 @@ namespace AppAllEnglishWords.UserControls
                 error.HandleError(true, false);
                 return;
             }
-
-            String word = String.Empty;
-
-            int tupleCount = Int32.Parse(this.cmbNTuple.SelectedValue.ToString());
 
             if (this.cmbSequence.Text.Equals(String.Empty))
             {
@@ -425,7 +419,6 @@ namespace AppAllEnglishWords.UserControls
                 int resultCount = 0;
                 try
                 {
-                    this.IsEnabled = false;
                     this.IsEnabled = false;
                     StringBuilder sBuilder = new StringBuilder();
 
@@ -515,7 +508,6 @@ namespace AppAllEnglishWords.UserControls
                     {
                         foreach (String fileName in fileNames)
                         {
-                            this.words = new List<string>();
                             this.words = this.fileOps.ReadTextFileAsStringList(fileName);
                             StringBuilder sb = new StringBuilder();
                             if (this.words != null && this.words.Count > 0)
