@@ -44,8 +44,6 @@ namespace AppAllEnglishWords.UserControls
             this.words = new List<string>();
             tools = new AppTools();
 
-            this.words = new List<string>();
-
             if (AppPrimaryCurrentContext.GetInstance().PrimaryA.Equals(String.Empty) ||
                AppCurrentContext.GetInstance().ActiveLicenseKey.Equals(String.Empty))
             {
@@ -54,7 +52,7 @@ namespace AppAllEnglishWords.UserControls
 
             try
             {
-                this.words = this.fileOps.ReadTextFileAsStringList("PredefinedLists" + @"\" + "words.txt");
+                this.words = this.fileOps.ReadTextFileAsStringList(@"PredefinedLists\words.txt");
                 this.canvas3.Visibility = Visibility.Hidden;
                 AppLocalCurrentContext.GetInstance().FillInComboboxWithThePredefinedLists(this.cmbSelectWordList);
 
@@ -158,27 +156,22 @@ namespace AppAllEnglishWords.UserControls
             try
             {
                 Boolean inAdditionToTheLoadedWords = this.chkInAdditionToTheLoadedWords.IsChecked.Value;
-                List<String> loadedLists = new List<string>();
 
                 if (!inAdditionToTheLoadedWords)
                 {
                     this.cmbSelectedWordLists.Items.Clear();
-                }
-
-                if (!inAdditionToTheLoadedWords)
-                {
                     words.Clear();
                 }
 
-                loadedLists = AppLocalCurrentContext.GetInstance().LoadWordsIntoComboBox(this.cmbSelectWordList, this.cmbSelectedWordLists);
+                List<String> loadedWords = AppLocalCurrentContext.GetInstance().LoadWordsIntoComboBox(this.cmbSelectWordList, this.cmbSelectedWordLists);
 
                 if (inAdditionToTheLoadedWords)
                 {
-                    words.AddRange(loadedLists);
+                    words.AddRange(loadedWords);
                 }
                 else
                 {
-                    words = loadedLists;
+                    words = loadedWords;
                 }
 
                 if (this.cmbSelectedWordLists.Items.Count > 0)
@@ -251,29 +244,29 @@ namespace AppAllEnglishWords.UserControls
                             }
 
                             Boolean addIt = false;
-                            String txtMinusCharCount;
-                            String txtUnitPos;
-                            int minus;
+                            String txtMaxLengthSecondDigit;
+                            String txtMaxLengthFirstDigit;
+                            int maxLength;
 
-                            String txtPlusCharCount;
-                            String txtUnitPlus;
-                            int plus;
+                            String txtMinLengthSecondDigit;
+                            String txtMinLengthFirstDigit;
+                            int minLength;
 
-                            String txtEqualCharCount;
-                            String txtUnitEqual;
-                            int equal;
+                            String txtExactLengthSecondDigit;
+                            String txtExactLengthFirstDigit;
+                            int exactLength;
 
-                            String txtFixed;
-                            int lastSpaceIndex;
-                            String fixedWord;
+                            String txtStartsWithFixed;
+                            int startsWithLastSpaceIndex;
+                            String startsWithFixedWord;
 
-                            String txtFixed1;
-                            int lastSpaceIndex1;
-                            String fixedWord1;
+                            String txtEndsWithFixed;
+                            int endsWithLastSpaceIndex;
+                            String endsWithFixedWord;
 
-                            String txtFixed2;
-                            int lastSpaceIndex2;
-                            String fixedWord2; 
+                            String txtContainsFixed;
+                            int containsLastSpaceIndex;
+                            String containsFixedWord; 
                             
                             foreach (String word in words)
                             {
@@ -307,21 +300,21 @@ namespace AppAllEnglishWords.UserControls
                                     {
                                         if (sSearchCondition.Contains("WORD LENGTH SMALLER OR EQUAL TO "))
                                         {
-                                            txtMinusCharCount = sSearchCondition.Substring(33, 1);
-                                            txtUnitPos = sSearchCondition.Substring(32, 1);
+                                            txtMaxLengthSecondDigit = sSearchCondition.Substring(33, 1);
+                                            txtMaxLengthFirstDigit = sSearchCondition.Substring(32, 1);
 
-                                            minus = -1;
+                                            maxLength = -1;
 
                                             try
                                             {
-                                                minus = int.Parse(txtUnitPos);
+                                                maxLength = int.Parse(txtMaxLengthFirstDigit);
 
-                                                if (!txtMinusCharCount.Equals(" "))
+                                                if (!txtMaxLengthSecondDigit.Equals(" "))
                                                 {
-                                                    minus = (minus * 10) + int.Parse(txtMinusCharCount);
+                                                    maxLength = (maxLength * 10) + int.Parse(txtMaxLengthSecondDigit);
                                                 }
 
-                                                if (word.Length > minus)
+                                                if (word.Length > maxLength)
                                                 {
                                                     addIt = false;
                                                 }
@@ -335,21 +328,21 @@ namespace AppAllEnglishWords.UserControls
                                         }
                                         else if (sSearchCondition.Contains("WORD LENGTH HIGHER OR EQUAL TO "))
                                         {
-                                            txtPlusCharCount = sSearchCondition.Substring(32, 1);
-                                            txtUnitPlus = sSearchCondition.Substring(31, 1);
+                                            txtMinLengthSecondDigit = sSearchCondition.Substring(32, 1);
+                                            txtMinLengthFirstDigit = sSearchCondition.Substring(31, 1);
 
-                                            plus = -1;
+                                            minLength = -1;
 
                                             try
                                             {
-                                                plus = int.Parse(txtUnitPlus);
+                                                minLength = int.Parse(txtMinLengthFirstDigit);
 
-                                                if (!txtPlusCharCount.Equals(" "))
+                                                if (!txtMinLengthSecondDigit.Equals(" "))
                                                 {
-                                                    plus = (plus * 10) + int.Parse(txtPlusCharCount);
+                                                    minLength = (minLength * 10) + int.Parse(txtMinLengthSecondDigit);
                                                 }
 
-                                                if (word.Length < plus)
+                                                if (word.Length < minLength)
                                                 {
                                                     addIt = false;
                                                 }
@@ -363,21 +356,21 @@ namespace AppAllEnglishWords.UserControls
                                         }
                                         else if (sSearchCondition.Contains("WORD LENGTH EQUAL TO "))
                                         {
-                                            txtEqualCharCount = sSearchCondition.Substring(22, 1);
-                                            txtUnitEqual = sSearchCondition.Substring(21, 1);
+                                            txtExactLengthSecondDigit = sSearchCondition.Substring(22, 1);
+                                            txtExactLengthFirstDigit = sSearchCondition.Substring(21, 1);
 
-                                            equal = -1;
+                                            exactLength = -1;
 
                                             try
                                             {
-                                                equal = int.Parse(txtUnitEqual);
+                                                exactLength = int.Parse(txtExactLengthFirstDigit);
 
-                                                if (!txtEqualCharCount.Equals(" "))
+                                                if (!txtExactLengthSecondDigit.Equals(" "))
                                                 {
-                                                    equal = (equal * 10) + int.Parse(txtEqualCharCount);
+                                                    exactLength = (exactLength * 10) + int.Parse(txtExactLengthSecondDigit);
                                                 }
 
-                                                if (word.Length != equal)
+                                                if (word.Length != exactLength)
                                                 {
                                                     addIt = false;
                                                 }
@@ -391,39 +384,39 @@ namespace AppAllEnglishWords.UserControls
                                         }
                                         else if (sSearchCondition.Contains("WORD STARTS WITH THIS FIXED "))
                                         {
-                                            txtFixed = sSearchCondition.Substring(28);
+                                            txtStartsWithFixed = sSearchCondition.Substring(28);
 
-                                            lastSpaceIndex = txtFixed.LastIndexOf(" ");
+                                            startsWithLastSpaceIndex = txtStartsWithFixed.LastIndexOf(" ");
 
-                                            fixedWord = txtFixed.Substring(0, lastSpaceIndex);
+                                            startsWithFixedWord = txtStartsWithFixed.Substring(0, startsWithLastSpaceIndex);
                                           
-                                            if (!word.StartsWith(fixedWord, true, null))
+                                            if (!word.StartsWith(startsWithFixedWord, true, null))
                                             {
                                                 addIt = false;
                                             }
                                         }
                                         else if (sSearchCondition.Contains("WORD ENDS WITH THIS FIXED "))
                                         {
-                                            txtFixed1 = sSearchCondition.Substring(26);
+                                            txtEndsWithFixed = sSearchCondition.Substring(26);
 
-                                            lastSpaceIndex1 = txtFixed1.LastIndexOf(" ");
+                                            endsWithLastSpaceIndex = txtEndsWithFixed.LastIndexOf(" ");
 
-                                            fixedWord1 = txtFixed1.Substring(0, lastSpaceIndex1);
+                                            endsWithFixedWord = txtEndsWithFixed.Substring(0, endsWithLastSpaceIndex);
 
-                                            if (!word.EndsWith(fixedWord1, true, null))
+                                            if (!word.EndsWith(endsWithFixedWord, true, null))
                                             {
                                                 addIt = false;
                                             }
                                         }
                                         else if (sSearchCondition.Contains("WORD CONTAINS THIS FIXED "))
                                         {
-                                            txtFixed2 = sSearchCondition.Substring(25);
+                                            txtContainsFixed = sSearchCondition.Substring(25);
 
-                                            lastSpaceIndex2 = txtFixed2.LastIndexOf(" ");
+                                            containsLastSpaceIndex = txtContainsFixed.LastIndexOf(" ");
 
-                                            fixedWord2 = txtFixed2.Substring(0, lastSpaceIndex2);
+                                            containsFixedWord = txtContainsFixed.Substring(0, containsLastSpaceIndex);
 
-                                            if (word.IndexOf(fixedWord2, StringComparison.CurrentCultureIgnoreCase) < 0)
+                                            if (word.IndexOf(containsFixedWord, StringComparison.CurrentCultureIgnoreCase) < 0)
                                             {
                                                 addIt = false;
                                             }
@@ -632,7 +625,6 @@ namespace AppAllEnglishWords.UserControls
 
                     if (strFileContents != null)
                     {
-                        separators = this.txtSeparators.Text;
                         String[] lines = strFileContents.Split(separators.ToCharArray());
 
                         foreach (String str in lines)
